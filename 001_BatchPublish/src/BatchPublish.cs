@@ -7,15 +7,11 @@
 using System;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.Windows;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.Internal;
 using System.Windows;
 using System.IO;
 using AcApp = Autodesk.AutoCAD.ApplicationServices.Application;
-using AcWnd = Autodesk.AutoCAD.Windows;
 
 namespace BatchPublish
 {

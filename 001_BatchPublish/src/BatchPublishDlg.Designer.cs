@@ -23,6 +23,7 @@ namespace BatchPublish
             this.Label1_source = new System.Windows.Forms.Label();
             this.button_Publish = new System.Windows.Forms.Button();
             this.button_Done = new System.Windows.Forms.Button();
+            this.button_Reset = new System.Windows.Forms.Button();
             this.Configure = new System.Windows.Forms.Button();
             this.PublishPath_dwf = new System.Windows.Forms.TextBox();
             this.SavePath_dwf = new System.Windows.Forms.Button();
@@ -89,6 +90,18 @@ namespace BatchPublish
             this.button_Done.Text = "Cancel";
             this.button_Done.UseVisualStyleBackColor = true;
             this.button_Done.Click += new System.EventHandler(this.Button_Done_Click);
+            // 
+            // button_Reset
+            // 
+            this.button_Reset.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.button_Reset.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.button_Reset.Location = new System.Drawing.Point(240, 178);
+            this.button_Reset.Name = "button_Reset";
+            this.button_Reset.Size = new System.Drawing.Size(63, 29);
+            this.button_Reset.TabIndex = 15;
+            this.button_Reset.Text = "Reset";
+            this.button_Reset.UseVisualStyleBackColor = true;
+            this.button_Reset.Click += new System.EventHandler(this.Button_Reset_Click);
             // 
             // Configure
             // 
@@ -213,6 +226,7 @@ namespace BatchPublish
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.Configure);
             this.Controls.Add(this.button_Done);
+            this.Controls.Add(this.button_Reset);
             this.Controls.Add(this.button_Publish);
             this.Controls.Add(this.Label1_source);
             this.Controls.Add(this.SourcePath);
@@ -237,6 +251,7 @@ namespace BatchPublish
         private System.Windows.Forms.Label Label1_source;
         private System.Windows.Forms.Button button_Publish;
         private System.Windows.Forms.Button button_Done;
+        private System.Windows.Forms.Button button_Reset;
         private System.Windows.Forms.Button Configure;
         private System.Windows.Forms.TextBox PublishPath_dwf;
         private System.Windows.Forms.Button SavePath_dwf;
