@@ -24,7 +24,6 @@ namespace BatchPublish.Tests
             Settings.Default.publishDwf = Settings.Default.publishPdf = true;
             Settings.Default.readDwg = Settings.Default.readDxf = true;
             Settings.Default.pubModified = Settings.Default.ignoreMS = false;
-            Settings.Default.Save();
             AcApp.Version = new Version(18, 0);
         }
 
@@ -78,7 +77,6 @@ namespace BatchPublish.Tests
         public void Publish_LeavesOutModelLayouts_AndDrawingsWhoseOutputsAreAllNewer()
         {
             Settings.Default.pubModified = Settings.Default.ignoreMS = true;
-            Settings.Default.Save();
             DateTime later = DateTime.Now.AddHours(1);
             foreach (string output in new[] { Path.Combine(_dwf, "b.dwf"), Path.Combine(_pdf, "b.pdf"), Path.Combine(_dwf, "c.dwf") })
             {
@@ -98,7 +96,6 @@ namespace BatchPublish.Tests
         public void Resume_RetriesTheStalledDrawingOnce_ThenMarksItFailed()
         {
             Settings.Default.publishPdf = false;
-            Settings.Default.Save();
             string xml = Path.Combine(_source, "job.xml");
             foreach (bool canRetry in new[] { true, false })
             {

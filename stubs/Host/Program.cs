@@ -1,7 +1,8 @@
 /*
- * The example host, a plain stand-in for the CAD program: `mono StubHost.exe <plug-in dll>` loads the
- * plug-in, prompts "Command:", and runs each typed line: a [CommandMethod] of that name (any case),
- * or SETVAR <name> <value>. It ends at the end of its input.
+ * The example host, a plain stand-in for the CAD program: `mono StubHost.exe <plug-in dll> [version]`
+ * loads the plug-in, reports the version given (such as 17.0), prompts "Command:", and runs each
+ * typed line: a [CommandMethod] of that name (any case), or SETVAR <name> <value>. It ends at the
+ * end of its input.
  */
 using System;
 using System.Collections.Generic;
@@ -17,6 +18,8 @@ namespace StubHost
         [STAThread]
         static void Main(string[] args)
         {
+            if (args.Length > 1)
+                Application.Version = new Version(args[1]);
             Dictionary<string, MethodInfo> commands = Assembly.LoadFrom(args[0]).GetTypes()
                 .SelectMany(type => type.GetMethods())
                 .Where(method => method.IsDefined(typeof(CommandMethodAttribute), false))
