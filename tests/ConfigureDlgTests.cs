@@ -32,8 +32,20 @@ namespace BatchPublish.Tests
                 Assert.True(a.LayoutInfos.All(li => !li.Publish));
                 drawings.SetItemChecked(drawings.Items.IndexOf(a), true);
                 drawings.SelectedItem = a;
-                cfg.Control<CheckedListBox>("LayoutNames").SetItemChecked(1, false);
+                CheckedListBox layouts = cfg.Control<CheckedListBox>("LayoutNames");
+                layouts.SetItemChecked(1, false);
                 Assert.Equal(new[] { true, false }, a.LayoutInfos.Select(li => li.Publish));
+                drawings.SetItemChecked(drawings.Items.IndexOf(a), false);
+                drawings.SetItemChecked(drawings.Items.IndexOf(a), true);
+                Assert.Equal(new[] { true, true }, a.LayoutInfos.Select(li => li.Publish));
+                Assert.Equal(new[] { true, true }, a.LayoutInfos.Select(li => layouts.GetItemChecked(layouts.Items.IndexOf(li))));
+
+                drawings.SetItemChecked(drawings.Items.IndexOf(c), false);
+                Assert.True(layouts.Enabled);
+                drawings.SelectedItem = c;
+                Assert.False(layouts.Enabled);
+                drawings.SelectedItem = a;
+                Assert.True(layouts.Enabled);
 
                 cfg.Press("Select_UnSelect");
                 Assert.True(a.SkipDwg && c.SkipDwg);

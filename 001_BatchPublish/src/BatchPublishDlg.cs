@@ -294,6 +294,7 @@ namespace BatchPublish
             {
                 _timeout = cfgDlg.Timeout;
             }
+            cfgDlg.Dispose();
         }
    }
 }

@@ -181,6 +181,8 @@ namespace BatchPublish
                 return;
             }
             _curPubInfo = (PublishInfo)DwgNameList.Items[DwgNameList.SelectedIndex];
+            // The layout list is enabled only while the drawing it shows is ticked.
+            LayoutNames.Enabled = !_curPubInfo.SkipDwg;
             foreach (LayoutInfo li in _curPubInfo.LayoutInfos)
             {
                 LayoutNames.Items.Add(li, li.Publish);
@@ -190,7 +192,7 @@ namespace BatchPublish
         /// <summary>
         /// ItemCheck fires before the tick changes, so e.NewValue is the state being applied.
         /// Ticking or unticking a drawing sets SkipDwg and overwrites every layout's Publish to
-        /// match.
+        /// match; when it is the drawing shown, the layout list is rebuilt to show that.
         /// </summary>
         private void DwgNameList_ItemCheck(object sender, ItemCheckEventArgs e)
         {
@@ -210,8 +212,6 @@ namespace BatchPublish
                         li.Publish = true;
                     }
                 }
-                // The layout list is enabled or disabled to follow the drawing's tick.
-                LayoutNames.Enabled = true;
             }
             else
             {
@@ -224,8 +224,9 @@ namespace BatchPublish
                         li.Publish = false;
                     }
                 }
-                LayoutNames.Enabled = false;
             }
+            if (pinfo == _curPubInfo)
+                DwgNameList_SelectedIndexChanged(sender, e);
         }
 
         /// <summary>
@@ -363,8 +364,8 @@ namespace BatchPublish
 
                 for (int i = 0, n = LayoutNames.Items.Count; i < n; i++)
                 {
-                    // Ticks the shown layouts to match, since the per-drawing handler changes the
-                    // LayoutInfo flags but not LayoutNames' own ticks.
+                    // Ticks the shown layouts to match, which sets their Publish flags also when
+                    // the drawing's own tick did not change.
                     LayoutInfo li = (LayoutInfo)LayoutNames.Items[i];
                     LayoutNames.SetItemChecked(LayoutNames.Items.IndexOf(li), _unselectAll);
                 }

@@ -53,7 +53,8 @@ namespace BachPublishRegulator
         }
         void OnLoad(object sender, EventArgs e)
         {
-            _timer = new System.Timers.Timer() { Interval = 1000.0 };
+            // Elapsed runs on this form's thread, which owns the label and the message filter.
+            _timer = new System.Timers.Timer() { Interval = 1000.0, SynchronizingObject = this };
             _timer.Elapsed += OnTimeElapsed;
             _timer.Start();
         }
@@ -61,6 +62,8 @@ namespace BachPublishRegulator
         {
             label_Status.Text = msg;
             label_Status.Invalidate();
+            // Paints it now: the restart below holds this thread in Sleep and COM calls.
+            Application.DoEvents();
 
         }
         void OnTimeElapsed(object sender, System.Timers.ElapsedEventArgs e)
