@@ -18,7 +18,7 @@ namespace BatchPublish
         private void InitializeComponent()
         {
             this.SourceDWGdirectory = new System.Windows.Forms.TextBox();
-            this.FolderBrowerDlg = new System.Windows.Forms.FolderBrowserDialog();
+            this.FolderBrowserDlg = new System.Windows.Forms.FolderBrowserDialog();
             this.SourcePath = new System.Windows.Forms.Button();
             this.Label1_source = new System.Windows.Forms.Label();
             this.button_Publish = new System.Windows.Forms.Button();
@@ -246,7 +246,7 @@ namespace BatchPublish
         #endregion
 
         private System.Windows.Forms.TextBox SourceDWGdirectory;
-        private System.Windows.Forms.FolderBrowserDialog FolderBrowerDlg;
+        private System.Windows.Forms.FolderBrowserDialog FolderBrowserDlg;
         private System.Windows.Forms.Button SourcePath;
         private System.Windows.Forms.Label Label1_source;
         private System.Windows.Forms.Button button_Publish;

@@ -77,7 +77,7 @@ namespace BatchPublish
             button_Publish.Enabled = false;
 
             ApplySettings();
-            checkBox_PDF.Enabled = 18 <= Autodesk.AutoCAD.ApplicationServices.Application.Version.Major;
+            checkBox_PDF.Enabled = Commands.PdfEnabled;
         }
 
         #region Event_Handlers
@@ -106,10 +106,10 @@ namespace BatchPublish
 
         private void SourcePath_Click(object sender, EventArgs e)
         {
-             FolderBrowerDlg = new FolderBrowserDialog();
-             if (FolderBrowerDlg.ShowDialog() == DialogResult.OK)
+             FolderBrowserDlg = new FolderBrowserDialog();
+             if (FolderBrowserDlg.ShowDialog() == DialogResult.OK)
              {
-                 SourceDWGdirectory.Text = FolderBrowerDlg.SelectedPath;
+                 SourceDWGdirectory.Text = FolderBrowserDlg.SelectedPath;
              }
              if (!Directory.Exists(SourceDWGdirectory.Text))
              {
@@ -121,10 +121,10 @@ namespace BatchPublish
 
         private void SavePath_Click(object sender, EventArgs e)
         {
-            FolderBrowerDlg = new FolderBrowserDialog();
-            if (FolderBrowerDlg.ShowDialog() == DialogResult.OK)
+            FolderBrowserDlg = new FolderBrowserDialog();
+            if (FolderBrowserDlg.ShowDialog() == DialogResult.OK)
             {
-                PublishPath_dwf.Text = FolderBrowerDlg.SelectedPath;
+                PublishPath_dwf.Text = FolderBrowserDlg.SelectedPath;
 
             }
         }
@@ -223,10 +223,10 @@ namespace BatchPublish
 
         private void SavePath_PDF_Click(object sender, EventArgs e)
         {
-            FolderBrowerDlg = new FolderBrowserDialog();
-            if (FolderBrowerDlg.ShowDialog() == DialogResult.OK)
+            FolderBrowserDlg = new FolderBrowserDialog();
+            if (FolderBrowserDlg.ShowDialog() == DialogResult.OK)
             {
-                PublishPath_pdf.Text = FolderBrowerDlg.SelectedPath;
+                PublishPath_pdf.Text = FolderBrowserDlg.SelectedPath;
             }
         }
 
@@ -265,13 +265,13 @@ namespace BatchPublish
                 SourceDWGdirectory.Focus();
                 return;
             }
-            bool skipPlotted = false;
-            bool alwaysPlot = false;
-            string strDefaultPs = "";
-            bool printBackground = false;
-            bool printStyle = false;
-            ConfigureDlg.GetSavedSettings(ref skipPlotted, ref alwaysPlot, 
-                                           ref strDefaultPs ,ref printBackground, ref printStyle);            
+            bool readDwg = false;
+            bool readDxf = false;
+            string timeout = "";
+            bool pubModified = false;
+            bool ignoreMS = false;
+            ConfigureDlg.GetSavedSettings(ref readDwg, ref readDxf, 
+                                           ref timeout ,ref pubModified, ref ignoreMS);            
             bool bApply = Commands.BuildList(GetSourceDWGdirectory(), true ,true);
             if (false == bApply)
                 return;

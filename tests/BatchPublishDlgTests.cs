@@ -56,7 +56,7 @@ namespace BatchPublish.Tests
             using (Helpers.WhenShown(form => !(form is BatchPublishDlg), browser =>
             {
                 FolderBrowserDialog picker = (FolderBrowserDialog)typeof(BatchPublishDlg)
-                    .GetField("FolderBrowerDlg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+                    .GetField("FolderBrowserDlg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
                 picker.SelectedPath = folder ?? "";
                 browser.DialogResult = folder == null ? DialogResult.Cancel : DialogResult.OK;
             }))
