@@ -15,7 +15,7 @@ namespace BatchPublish
 
         private void InitializeComponent()
         {
-            this.doneBlk = new System.Windows.Forms.Button();
+            this.button_Done = new System.Windows.Forms.Button();
             this.DwgNameList = new System.Windows.Forms.CheckedListBox();
             this.LayoutNames = new System.Windows.Forms.CheckedListBox();
             this.DwgCheck = new System.Windows.Forms.CheckBox();
@@ -29,15 +29,15 @@ namespace BatchPublish
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // doneBlk
+            // button_Done
             // 
-            this.doneBlk.Location = new System.Drawing.Point(260, 301);
-            this.doneBlk.Name = "doneBlk";
-            this.doneBlk.Size = new System.Drawing.Size(75, 31);
-            this.doneBlk.TabIndex = 5;
-            this.doneBlk.Text = "Done";
-            this.doneBlk.UseVisualStyleBackColor = true;
-            this.doneBlk.Click += new System.EventHandler(this.doneBlk_Click);
+            this.button_Done.Location = new System.Drawing.Point(260, 301);
+            this.button_Done.Name = "button_Done";
+            this.button_Done.Size = new System.Drawing.Size(75, 31);
+            this.button_Done.TabIndex = 5;
+            this.button_Done.Text = "Done";
+            this.button_Done.UseVisualStyleBackColor = true;
+            this.button_Done.Click += new System.EventHandler(this.Button_Done_Click);
             // 
             // DwgNameList
             // 
@@ -152,7 +152,7 @@ namespace BatchPublish
             this.Controls.Add(this.Select_UnSelect);
             this.Controls.Add(this.LayoutNames);
             this.Controls.Add(this.DwgNameList);
-            this.Controls.Add(this.doneBlk);
+            this.Controls.Add(this.button_Done);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -166,7 +166,7 @@ namespace BatchPublish
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.Button doneBlk;
+        private System.Windows.Forms.Button button_Done;
         private System.Windows.Forms.CheckedListBox DwgNameList;
         private System.Windows.Forms.CheckedListBox LayoutNames;
         private System.Windows.Forms.CheckBox DwgCheck;

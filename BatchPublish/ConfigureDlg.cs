@@ -133,7 +133,7 @@ namespace BatchPublish
                 DwgNameList.SelectedIndex = 0;
             }
         }
-        private void doneBlk_Click(object sender, EventArgs e)
+        private void Button_Done_Click(object sender, EventArgs e)
         {
             try
             {   
@@ -342,8 +342,7 @@ namespace BatchPublish
 
                 for (int i = 0, n = DwgNameList.Items.Count; i < n; i++)
                 {
-                    PublishInfo pinfo = (PublishInfo)DwgNameList.Items[i];
-                    DwgNameList.SetItemChecked(DwgNameList.Items.IndexOf(pinfo), false);
+                    DwgNameList.SetItemChecked(i, false);
                 }
             }
             else
@@ -353,8 +352,7 @@ namespace BatchPublish
 
                 for (int i = 0, n = DwgNameList.Items.Count; i < n; i++)
                 {
-                    PublishInfo pinfo = (PublishInfo)DwgNameList.Items[i];
-                    DwgNameList.SetItemChecked(DwgNameList.Items.IndexOf(pinfo), true);
+                    DwgNameList.SetItemChecked(i, true);
                 }
             }
 
@@ -366,8 +364,7 @@ namespace BatchPublish
                 {
                     // Ticks the shown layouts to match, which sets their Publish flags also when
                     // the drawing's own tick did not change.
-                    LayoutInfo li = (LayoutInfo)LayoutNames.Items[i];
-                    LayoutNames.SetItemChecked(LayoutNames.Items.IndexOf(li), _unselectAll);
+                    LayoutNames.SetItemChecked(i, _unselectAll);
                 }
             }
         }

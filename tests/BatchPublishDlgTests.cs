@@ -161,7 +161,7 @@ namespace BatchPublish.Tests
                 using (Helpers.WhenShown<ConfigureDlg>(cfg =>
                 {
                     cfg.Control<TextBox>("textSeconds").Text = "45";
-                    cfg.Press("doneBlk");
+                    cfg.Press("button_Done");
                 }))
                 {
                     dlg.Press("Configure");

@@ -58,14 +58,14 @@ namespace BatchPublish.Tests
                 cfg.Control<CheckBox>("ignoreMS").Checked = true;
                 TextBox seconds = cfg.Control<TextBox>("textSeconds");
                 seconds.Text = "9";
-                Assert.Contains("Alert: Time out should be at least 10 seconds", Helpers.HostOutput(() => cfg.Press("doneBlk")));
+                Assert.Contains("Alert: Time out should be at least 10 seconds", Helpers.HostOutput(() => cfg.Press("button_Done")));
                 seconds.Text = "ten";
-                Assert.Contains("Alert: Specific valid publish timeout in seconds", Helpers.HostOutput(() => cfg.Press("doneBlk")));
+                Assert.Contains("Alert: Specific valid publish timeout in seconds", Helpers.HostOutput(() => cfg.Press("button_Done")));
                 Assert.Equal("30", cfg.Timeout);
                 Assert.Equal(new[] { a, c }, Commands.PubInfos);
 
                 seconds.Text = "10";
-                cfg.Press("doneBlk");
+                cfg.Press("button_Done");
                 Assert.Equal("10", cfg.Timeout);
                 Assert.Equal(new[] { a }, Commands.PubInfos);
                 Assert.True(Settings.Default.pubModified && Settings.Default.ignoreMS && !Settings.Default.readDwg);
