@@ -72,15 +72,12 @@ namespace BachPublishRegulator
             //when first run, extract CL parameters, set path and timeout values
             if (_firstRun)
             {
-                string[] commandLineArgs = Environment.GetCommandLineArgs();
-                foreach (string arg in commandLineArgs)
+                foreach (string arg in Environment.GetCommandLineArgs())
                     if (arg.Contains("BATCH_PUBLISH"))
                     {
                         string[] parameters = arg.Split(',');
                         _xmlPath = parameters[1];
-                        string name = parameters[2];
-                        string t = parameters[3];
-                        _timeout = Convert.ToInt32(t);
+                        _timeout = Convert.ToInt32(parameters[3]);
                         _processId = parameters[4];
                         _version = parameters[5];
                     }
@@ -105,16 +102,15 @@ namespace BachPublishRegulator
                     System.Threading.Thread.Sleep(10000);
                     DisplayMessage("Restarting application...");
                     //restart AutoCAD application to clear memory
-                    Type _acadType;
-                    _acadType = Type.GetTypeFromProgID("AutoCAD.Application." + _version);
-                    var _acadApp = Activator.CreateInstance(_acadType);
+                    Type acadType = Type.GetTypeFromProgID("AutoCAD.Application." + _version);
+                    var acadApp = Activator.CreateInstance(acadType);
                     System.Threading.Thread.Sleep(3000);
                     //set AutoCAD instance visible on
                     object[] editParams = new object[1];
                     editParams[0] = true;
-                    _acadApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.SetProperty, null, _acadApp, editParams);
+                    acadApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.SetProperty, null, acadApp, editParams);
                     //access current document to set options
-                    var currentDoc = _acadApp.GetType().InvokeMember("ActiveDocument", System.Reflection.BindingFlags.GetProperty, null, _acadApp, null);
+                    var currentDoc = acadApp.GetType().InvokeMember("ActiveDocument", System.Reflection.BindingFlags.GetProperty, null, acadApp, null);
                     object[] newParams = new object[2];
                     //xml path
                     newParams[0] = "USERS1";
@@ -141,17 +137,17 @@ namespace BachPublishRegulator
                 Application.Exit();
             }
         }
-        int IMessageFilter.HandleInComingCall(int callType, IntPtr intPtr, int tickCount, IntPtr lpInterfaceInfo)
+        int IMessageFilter.HandleInComingCall(int callType, IntPtr hTaskCaller, int tickCount, IntPtr lpInterfaceInfo)
         {
             return 0;
         }
 
-        int IMessageFilter.MessagePending(IntPtr intPtr, int tickCount, int pendingType)
+        int IMessageFilter.MessagePending(IntPtr hTaskCallee, int tickCount, int pendingType)
         {
             return 1;
         }
 
-        int IMessageFilter.RetryRejectedCall(IntPtr intPtr, int tickCount, int rejectType)
+        int IMessageFilter.RetryRejectedCall(IntPtr hTaskCallee, int tickCount, int rejectType)
         {
             return 1000;
         }
