@@ -105,8 +105,7 @@ namespace BatchPublish
 
             foreach (LayoutInfo layout in _layoutInfos)
             {
-                LayoutInfo newLayout = layout.Copy();
-                result.LayoutInfos.Add(newLayout);
+                result.LayoutInfos.Add(layout.Copy());
             }
             return result;
         }
