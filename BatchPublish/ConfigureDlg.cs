@@ -271,9 +271,8 @@ namespace BatchPublish
             {
                 // Matching entries are collected first and removed in a second loop, because
                 // removing from Items while looping over it would throw.
-                foreach (Object obj in DwgNameList.Items)
+                foreach (PublishInfo pinfo in DwgNameList.Items)
                 {
-                    PublishInfo pinfo = (PublishInfo)obj;
                     if (StringUtils.Same(System.IO.Path.GetExtension(pinfo.DwgName), ".DWG"))
                         _removed.Add(pinfo);
                 }
@@ -308,9 +307,8 @@ namespace BatchPublish
             }
             else
             {
-                foreach (Object obj in DwgNameList.Items)
+                foreach (PublishInfo pinfo in DwgNameList.Items)
                 {
-                    PublishInfo pinfo = (PublishInfo)obj;
                     if (StringUtils.Same(System.IO.Path.GetExtension(pinfo.DwgName), ".DXF"))
                         _removed.Add(pinfo);
                 }
